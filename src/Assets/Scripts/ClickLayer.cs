@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class ClickLayer
+{
+	public static int NowClickLayer;
+}

@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class GameStart
+{
+	public static bool GameFirstIn;
+}
