@@ -1,4 +1,4 @@
-// The game's main logic observes these notifications; here each is printed: its name, then its data.
+// Prints each notification that the game's main logic observes: name, then data.
 using System;
 using System.Text.Json;
 using UnityEngine;

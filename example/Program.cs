@@ -1,4 +1,4 @@
-// The start: plays Unity's part and takes the typed commands that README.md lists.
+// The start: Unity's part, and the commands that README.md lists.
 using System;
 using System.Collections;
 using System.Globalization;

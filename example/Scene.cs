@@ -1,4 +1,4 @@
-// Unity's part: the objects that the scripts expect, built in code, their fields set, then Awake.
+// Unity's part: the scripts' objects, built in code, then Awake.
 using System;
 using UnityEngine;
 

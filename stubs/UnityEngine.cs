@@ -79,7 +79,7 @@ namespace UnityEngine
 				object r = m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { arg });
 				if (r is IEnumerator routine) Engine.StartCoroutine(routine);
 			}
-			if (!received) throw new MissingMethodException("SendMessage " + method + " has no receiver!");
+			if (!received) throw new MissingMethodException(method + " has no receiver");
 		}
 	}
 

@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// One short test a job, on the example's scene. The scene is static: one class, so the tests run one at a time.
+// On the example's scene, which is static: one class, so the tests run one at a time.
 public class JobTests
 {
 	static readonly string Server = SHUserInfo.php_login_charge;
@@ -43,6 +43,9 @@ public class JobTests
 	public void LoginCheckedByServer()
 	{
 		Bonjour.playerID = "9001";
+		Game_Scence_Info.GameNowScence = Game_Scence_Info.GameMainScenceNum;
+		Android("anroid_91_U3dNdLogin", "true|101|9001|abc");
+		Scene.Build();
 		Android("anroid_91_U3dNdLogin", "true|101|9001|abc");
 		Assert.Equal("9001", Get<SignInOut_State_Machine>("GUI").openid);
 		Assert.EndsWith("登陆成功\n", Out);
@@ -77,8 +80,11 @@ public class JobTests
 	public void UpdateCheck()
 	{
 		Bonjour.loginOut();
+		Game_Scence_Info.GameNowScence = Game_Scence_Info.GameMainScenceNum;
 		Android("anroid_91_U3dNdCheckUpdate", "");
 		Assert.True(Bonjour.isLogined());
+		Android("anroid_91_U3dNdCheckUpdate", "");
+		Scene.Build();
 		Bonjour.playerID = "9002";
 		Android("anroid_91_U3dNdCheckUpdate", "");
 		Assert.Equal("9002", Get<SignInOut_State_Machine>("GUI").openid);

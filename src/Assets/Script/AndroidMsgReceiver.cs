@@ -107,7 +107,10 @@ public class AndroidMsgReceiver : MonoBehaviour
 			int _code = RuntimeServices.UnboxInt32(global::Reflect.field(_data2, "code"));
 			if (_code == 0)
 			{
-				GameStart_p.ios_in_91_set_openid(Bonjour.getPlayerID());
+				if ((bool)GameStart_p)
+				{
+					GameStart_p.ios_in_91_set_openid(Bonjour.getPlayerID());
+				}
 				NotificationCenter.DefaultCenter().PostNotification(this, "system_tip_show_text", "<s:0.042><c:ffff00>" + "登陆成功");
 			}
 			else
@@ -131,7 +134,10 @@ public class AndroidMsgReceiver : MonoBehaviour
 		}
 		else
 		{
-			GameStart_p.ios_in_91_set_openid(Bonjour.getPlayerID());
+			if ((bool)GameStart_p)
+			{
+				GameStart_p.ios_in_91_set_openid(Bonjour.getPlayerID());
+			}
 		}
 	}
 
