@@ -35,41 +35,40 @@ public class ActivityTurn_Thing_Cut : MonoBehaviour
 	public void HxTattooTurn_Create_all_tattoo()
 	{
 		AllTableturn = new ArrayList();
-		for (int i = 0; 33 > i; i++)
+		for (int i = 0; i < 33; i++)
 		{
 			string name = "ActivityTurn_common" + i;
-			Transform tableturn_p = transform.Find(name).transform;
+			Transform tableturn_p = transform.Find(name);
 			AllTableturn.Add(tableturn_p);
 		}
 	}
 
 	public void HxTableTurnInit(int num, haxe.lang.DynamicObject _v)
 	{
-		Transform transform = AllTableturn[num] as Transform;
-		Transform transform2 = transform.FindChild("ActivityTurn_common_btn");
-		ActivityTurn_click_good activityTurn_click_good = (ActivityTurn_click_good)transform2.GetComponent("ActivityTurn_click_good");
-		Transform transform3 = transform.FindChild("Num_Text");
-		TextMesh textMesh = (TextMesh)transform3.GetComponent("TextMesh");
-		int num2 = RuntimeServices.UnboxInt32(global::Reflect.field(_v, "Num"));
-		if (num2 > 1)
+		Transform tableturn_p = AllTableturn[num] as Transform;
+		Transform btn_p = tableturn_p.FindChild("ActivityTurn_common_btn");
+		ActivityTurn_click_good activityTurn_click_good = (ActivityTurn_click_good)btn_p.GetComponent("ActivityTurn_click_good");
+		Transform num_text_p = tableturn_p.FindChild("Num_Text");
+		TextMesh textMesh = (TextMesh)num_text_p.GetComponent("TextMesh");
+		int count = RuntimeServices.UnboxInt32(global::Reflect.field(_v, "Num"));
+		if (count > 1)
 		{
-			textMesh.text = "x" + num2;
+			textMesh.text = "x" + count;
 		}
 		else
 		{
 			textMesh.text = string.Empty;
 		}
-		The_2D_Tile_Sprite_MeshUV uVSprite = (The_2D_Tile_Sprite_MeshUV)transform2.GetComponent("The_2D_Tile_Sprite_MeshUV");
+		The_2D_Tile_Sprite_MeshUV uVSprite = (The_2D_Tile_Sprite_MeshUV)btn_p.GetComponent("The_2D_Tile_Sprite_MeshUV");
 		uVSprite.SpriteX = RuntimeServices.UnboxSingle(global::Reflect.field(global::Reflect.field(_v, "Map"), "X"));
 		uVSprite.SpriteY = RuntimeServices.UnboxSingle(global::Reflect.field(global::Reflect.field(_v, "Map"), "Y"));
 		uVSprite.set_mesh_uv();
-		ActivityTurn_click_good activityTurn_click_good2 = activityTurn_click_good;
 		object obj = global::Reflect.field(_v, "SampleId");
 		if (!(obj is string))
 		{
 			obj = RuntimeServices.Coerce(obj, typeof(string));
 		}
-		activityTurn_click_good2.set_Prop_param((string)obj, RuntimeServices.UnboxInt32(global::Reflect.field(_v, "Index")));
+		activityTurn_click_good.set_Prop_param((string)obj, RuntimeServices.UnboxInt32(global::Reflect.field(_v, "Index")));
 	}
 
 	public IEnumerator Hxmove_postion(Vector3 v_p, int x, int y)
@@ -118,13 +117,12 @@ public class ActivityTurn_Thing_Cut : MonoBehaviour
 
 	public void HxTattooGetData(string typed, int index)
 	{
-		string text = typed;
-		if (text == "One")
+		if (typed == "One")
 		{
 			StartCoroutine_Auto(HxTattooGet(index));
 			return;
 		}
-		if (!(text == "Many"))
+		if (typed != "Many")
 		{
 			return;
 		}
@@ -139,19 +137,18 @@ public class ActivityTurn_Thing_Cut : MonoBehaviour
 
 	public void setFinalPosition(int num)
 	{
-		Transform transform = AllTableturn[num] as Transform;
-		Vector3 v = transform.position - new Vector3(0.122786f, 0.104459f, -4f);
+		Transform tableturn_p = AllTableturn[num] as Transform;
+		Vector3 v = tableturn_p.position - new Vector3(0.122786f, 0.104459f, -4f);
 		Table_turn_select.position = v;
 	}
 
 	public void Deleate_AllTableturn()
 	{
-		Transform transform = null;
 		int count = AllTableturn.Count;
-		for (int i = 0; count > i; i++)
+		for (int i = 0; i < count; i++)
 		{
-			transform = AllTableturn[i] as Transform;
-			UnityEngine.Object.DestroyImmediate(transform.gameObject);
+			Transform tableturn_p = AllTableturn[i] as Transform;
+			UnityEngine.Object.DestroyImmediate(tableturn_p.gameObject);
 		}
 		AllTableturn.Clear();
 	}
@@ -159,16 +156,16 @@ public class ActivityTurn_Thing_Cut : MonoBehaviour
 	public void set_turn()
 	{
 		turnNum++;
-		int num = turnNum / 33;
-		int num2 = default(int);
-		if (turnNum > 33 * num)
+		int laps = turnNum / 33;
+		int index = 0;
+		if (turnNum > 33 * laps)
 		{
-			num2 = ((num <= 0) ? turnNum : (turnNum - 33 * num));
+			index = ((laps <= 0) ? turnNum : (turnNum - 33 * laps));
 		}
-		Transform transform = AllTableturn[num2] as Transform;
-		Vector3 v = transform.position - new Vector3(0.122786f, 0.104459f, -4f);
+		Transform tableturn_p = AllTableturn[index] as Transform;
+		Vector3 v = tableturn_p.position - new Vector3(0.122786f, 0.104459f, -4f);
 		Table_turn_select.position = v;
-		if (isTurnLast && num2 == trunLastNum)
+		if (isTurnLast && index == trunLastNum)
 		{
 			HxTattooGetData(trunType, trunLastNum);
 		}
@@ -192,8 +189,7 @@ public class ActivityTurn_Thing_Cut : MonoBehaviour
 			if (select_start)
 			{
 				time_s++;
-				int num2 = 20;
-				if (time_s < num2 && time_s % 2 == 0)
+				if (time_s < 20 && time_s % 2 == 0)
 				{
 					set_turn();
 				}
@@ -201,8 +197,7 @@ public class ActivityTurn_Thing_Cut : MonoBehaviour
 				{
 					set_turn();
 				}
-				int num3 = 100;
-				if (time_s == num3)
+				if (time_s == 100)
 				{
 					select_start = false;
 					isTurnLast = true;
@@ -212,9 +207,7 @@ public class ActivityTurn_Thing_Cut : MonoBehaviour
 			if (isTurnLast)
 			{
 				time_s++;
-				int num5 = 100;
-				int num6 = 3;
-				if (time_s < num5 && time_s % num6 == 0)
+				if (time_s < 100 && time_s % 3 == 0)
 				{
 					set_turn();
 				}
