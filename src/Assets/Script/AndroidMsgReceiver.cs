@@ -31,7 +31,7 @@ public class AndroidMsgReceiver : MonoBehaviour
 		if (_result == "Done")
 		{
 			null_check();
-			if ((bool)GameStart_p)
+			if (GameStart_p)
 			{
 				GameStart_p.hide_loading();
 			}
@@ -48,11 +48,10 @@ public class AndroidMsgReceiver : MonoBehaviour
 		string[] stringSeparators = new string[1] { "|" };
 		string[] result = _result.Split(stringSeparators, StringSplitOptions.None);
 		null_check();
-		string text = result[0];
-		if (text == "false")
+		if (result[0] == "false")
 		{
 			ClickLayer.NowClickLayer = 1;
-			if ((bool)GameStart_p)
+			if (GameStart_p)
 			{
 				GameStart_p.hide_loading();
 			}
@@ -73,7 +72,7 @@ public class AndroidMsgReceiver : MonoBehaviour
 		}
 		else
 		{
-			if (!(text == "true"))
+			if (result[0] != "true")
 			{
 				yield break;
 			}
@@ -89,7 +88,7 @@ public class AndroidMsgReceiver : MonoBehaviour
 			}
 			if (www.error != null)
 			{
-				if ((bool)GameStart_p)
+				if (GameStart_p)
 				{
 					GameStart_p.hide_loading();
 				}
@@ -107,7 +106,7 @@ public class AndroidMsgReceiver : MonoBehaviour
 			int _code = RuntimeServices.UnboxInt32(global::Reflect.field(_data2, "code"));
 			if (_code == 0)
 			{
-				if ((bool)GameStart_p)
+				if (GameStart_p)
 				{
 					GameStart_p.ios_in_91_set_openid(Bonjour.getPlayerID());
 				}
@@ -115,7 +114,7 @@ public class AndroidMsgReceiver : MonoBehaviour
 			}
 			else
 			{
-				if ((bool)GameStart_p)
+				if (GameStart_p)
 				{
 					GameStart_p.hide_loading();
 				}
@@ -134,7 +133,7 @@ public class AndroidMsgReceiver : MonoBehaviour
 		}
 		else
 		{
-			if ((bool)GameStart_p)
+			if (GameStart_p)
 			{
 				GameStart_p.ios_in_91_set_openid(Bonjour.getPlayerID());
 			}
