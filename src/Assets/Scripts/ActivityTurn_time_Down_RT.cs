@@ -27,16 +27,15 @@ public class ActivityTurn_time_Down_RT : MonoBehaviour
 	{
 		tattoo_btn = (ActivityTurn_Button_Down_RT)Tattoo_turn_tattoo_button_T.GetComponent("ActivityTurn_Button_Down_RT");
 		Tattoo_turn_accept_p = (ActivityTurn_Init)Tattoo_turn_T.GetComponent("ActivityTurn_Init");
-		int num = time;
-		if (num == 5)
+		if (time == 5)
 		{
 			t = 0;
 		}
-		else if (num == 10)
+		else if (time == 10)
 		{
 			t = 1;
 		}
-		else if (num == 50)
+		else if (time == 50)
 		{
 			t = 2;
 		}
@@ -44,7 +43,7 @@ public class ActivityTurn_time_Down_RT : MonoBehaviour
 
 	public void on_release()
 	{
-		for (int i = 0; 3 > i; i++)
+		for (int i = 0; i < 3; i++)
 		{
 			if (i == t)
 			{
