@@ -1,4 +1,4 @@
-// The start: Unity's part, and the commands that README.md lists.
+// Unity's part, and the commands that README.md lists.
 using System;
 using System.Collections;
 using System.Globalization;

@@ -4,14 +4,14 @@ using UnityEngine;
 using Xunit;
 
 // On the example's scene, which is static: one class, so the tests run one at a time.
-public class JobTests
+public class ScriptTests
 {
 	static readonly string Server = SHUserInfo.php_login_charge;
 	StringWriter output = new StringWriter();
 
-	static JobTests() => CheckUserLoginServer.Start(Server);
+	static ScriptTests() => CheckUserLoginServer.Start(Server);
 
-	public JobTests()
+	public ScriptTests()
 	{
 		SHUserInfo.php_login_charge = Server;
 		Console.SetOut(output);
